@@ -114,10 +114,12 @@ public class MenuGui : MonoBehaviour
 	}
 	public void SoundButton()
 	{
+		PlayerPrefs.SetString ("SoundStatus", PlayerPrefs.GetString ("SoundStatus") == "ON" ? "OFF" : "ON");
 		ButtonSoundFunction ();
 	}
 	public void MusicButton()
 	{
+		PlayerPrefs.SetString ("MusicStatus", PlayerPrefs.GetString ("MusicStatus") == "OFF" ? "ON" : "OFF");
 		ButtonSoundFunction ();
 	}
 	public void Shop ()

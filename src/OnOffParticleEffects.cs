@@ -29,6 +29,7 @@ public class OnOffParticleEffects : MonoBehaviour
 
 	public void On ()
 	{
+		MuzzleFlash.SetActive (true);
 	}
 
 	void Animations()

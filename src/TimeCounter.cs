@@ -73,8 +73,6 @@ public class TimeCounter : MonoBehaviour
                     GameOver.instance.VideoPanel.SetActive(false);
                     GameOver.instance.VideoTime.SetActive(false);
                     LevelFailed_Bool = true;                 
-                    // A zero timeScale also makes Time.deltaTime zero, so the countdown stops too.
-                    Time.timeScale = 0;
                 }
             }
             else
@@ -95,7 +93,6 @@ public class TimeCounter : MonoBehaviour
                     GameOver.instance.PayTime.SetActive(false);
                     GameOver.instance.BackTime.SetActive(false);
                     LevelFailed_Bool = true;
-                    Time.timeScale = 0;
                 }
             }
             

@@ -12,7 +12,8 @@ public class TimerManager : MonoBehaviour
 
     public void SlowMotion()
     {
-        
+        Time.timeScale = 0.2f;
+        Invoke("TimeBack", 0.4f);
     }
 
     void TimeBack()
