@@ -12,7 +12,7 @@ public class Status : MonoBehaviour
 	public void ApplyDamage (int damage, Vector3 force, int part)
 	{
 		hp -= damage;
-		print (gameObject.name + " hit for " + damage + ", pushed " + force.magnitude + ", hp " + hp);
+		print (gameObject.name + " hit for " + damage + ", pushed " + force.magnitude.ToString ("0") + ", hp " + hp);
 		if (hp <= 0)
 		{
 			gameObject.tag = "Untagged";

@@ -13,19 +13,20 @@ namespace UnityEngine
 		/// </summary>
 		public static readonly List<GameObject> objects = new List<GameObject> ();
 		internal static readonly List<Call> invokes = new List<Call> ();
-		internal static readonly List<(GameObject obj, float time)> destroys = new List<(GameObject, float)> ();
+		internal static readonly List<(GameObject obj, double time)> destroys = new List<(GameObject, double)> ();
 		internal static bool building;
 		// Game times a little apart count as the same, so that sums of steps meet their marks.
-		const float Margin = 0.0001f;
+		const double Margin = 0.000001;
 		static KeyCode? pressed;
 
 		internal class Call
 		{
 			public MonoBehaviour target;
 			public string method;
-			public float time, repeatRate;
+			public double time;
+			public float repeatRate;
 
-			public Call (MonoBehaviour target, string method, float time, float repeatRate)
+			public Call (MonoBehaviour target, string method, double time, float repeatRate)
 			{
 				this.target = target;
 				this.method = method;
@@ -51,7 +52,7 @@ namespace UnityEngine
 			Input.down = pressed;
 			pressed = null;
 			Time.deltaTime = seconds * Time.timeScale;
-			Time.time += Time.deltaTime;
+			Time.now += Time.deltaTime;
 			foreach (MonoBehaviour behaviour in Behaviours ())
 			{
 				if (!behaviour.started && behaviour.isActiveAndEnabled)
@@ -60,9 +61,9 @@ namespace UnityEngine
 					behaviour.Send ("Start");
 				}
 			}
-			while (Time.fixedTime + Time.fixedDeltaTime <= Time.time + Margin)
+			while (Time.fixedNow + Time.fixedDeltaTime <= Time.now + Margin)
 			{
-				Time.fixedTime += Time.fixedDeltaTime;
+				Time.fixedNow += Time.fixedDeltaTime;
 				SendAll ("FixedUpdate");
 			}
 			SendAll ("Update");
@@ -79,7 +80,7 @@ namespace UnityEngine
 				due.target.Send (due.method);
 			}
 			SendAll ("LateUpdate");
-			foreach ((GameObject obj, float time) destroy in destroys.FindAll (d => d.time <= Time.time + Margin))
+			foreach ((GameObject obj, double time) destroy in destroys.FindAll (d => d.time <= Time.now + Margin))
 			{
 				destroys.Remove (destroy);
 				objects.Remove (destroy.obj);
@@ -147,7 +148,7 @@ namespace UnityEngine
 			Call next = null;
 			foreach (Call call in invokes)
 			{
-				if (call.time <= Time.time + Margin && (next == null || call.time < next.time))
+				if (call.time <= Time.now + Margin && (next == null || call.time < next.time))
 				{
 					next = call;
 				}
@@ -160,7 +161,19 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 0.02f;
-		public static float time, deltaTime, fixedTime;
+		public static float deltaTime;
+		// Kept as doubles, as the engine keeps them, so that long runs stay exact.
+		internal static double now, fixedNow;
+
+		public static float time
+		{
+			get { return (float)now; }
+		}
+
+		public static float fixedTime
+		{
+			get { return (float)fixedNow; }
+		}
 	}
 
 	public enum KeyCode

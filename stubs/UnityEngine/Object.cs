@@ -33,7 +33,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void Destroy (GameObject obj, float t = 0f)
 		{
-			Engine.destroys.Add ((obj, Time.time + t));
+			Engine.destroys.Add ((obj, Time.now + t));
 		}
 	}
 
@@ -150,7 +150,7 @@ namespace UnityEngine
 		/// </summary>
 		public void InvokeRepeating (string methodName, float time, float repeatRate)
 		{
-			Engine.invokes.Add (new Engine.Call (this, methodName, Time.time + time, repeatRate));
+			Engine.invokes.Add (new Engine.Call (this, methodName, Time.now + time, repeatRate));
 		}
 
 		public void CancelInvoke (string methodName)
