@@ -40,7 +40,7 @@ public static class Host
 		switch (words.Length > 0 ? words[0] : "")
 		{
 			case "wait":
-				for (int frames = (int)Math.Round (float.Parse (words[1], CultureInfo.InvariantCulture) / Step); frames > 0 && !Application.isQuitting; frames--)
+				for (int frames = (int)Math.Round (float.Parse (words[1], CultureInfo.InvariantCulture) / Step); frames > 0; frames--)
 				{
 					Engine.Frame (Step);
 				}
