@@ -53,7 +53,9 @@ namespace UnityEngine
 			pressed = null;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.now += Time.deltaTime;
-			foreach (MonoBehaviour behaviour in Behaviours ())
+			// Objects made during the frame start in the next one, so one list serves the frame.
+			List<MonoBehaviour> behaviours = Behaviours ();
+			foreach (MonoBehaviour behaviour in behaviours)
 			{
 				if (!behaviour.started && behaviour.isActiveAndEnabled)
 				{
@@ -64,9 +66,9 @@ namespace UnityEngine
 			while (Time.fixedNow + Time.fixedDeltaTime <= Time.now + Margin)
 			{
 				Time.fixedNow += Time.fixedDeltaTime;
-				SendAll ("FixedUpdate");
+				SendAll (behaviours, "FixedUpdate");
 			}
-			SendAll ("Update");
+			SendAll (behaviours, "Update");
 			for (Call due = NextDue (); due != null; due = NextDue ())
 			{
 				if (due.repeatRate > 0f)
@@ -79,7 +81,7 @@ namespace UnityEngine
 				}
 				due.target.Send (due.method);
 			}
-			SendAll ("LateUpdate");
+			SendAll (behaviours, "LateUpdate");
 			foreach ((GameObject obj, double time) destroy in destroys.FindAll (d => d.time <= Time.now + Margin))
 			{
 				destroys.Remove (destroy);
@@ -119,7 +121,7 @@ namespace UnityEngine
 		static List<MonoBehaviour> Behaviours ()
 		{
 			List<MonoBehaviour> behaviours = new List<MonoBehaviour> ();
-			foreach (GameObject obj in objects.ToArray ())
+			foreach (GameObject obj in objects)
 			{
 				foreach (Component component in obj.components)
 				{
@@ -132,9 +134,9 @@ namespace UnityEngine
 			return behaviours;
 		}
 
-		static void SendAll (string message)
+		static void SendAll (List<MonoBehaviour> behaviours, string message)
 		{
-			foreach (MonoBehaviour behaviour in Behaviours ())
+			foreach (MonoBehaviour behaviour in behaviours)
 			{
 				if (behaviour.started && behaviour.isActiveAndEnabled)
 				{
