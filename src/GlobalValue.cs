@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -183,7 +184,7 @@ public class GlobalValue : MonoBehaviour {
         {
             try
             {
-                LastChoujiangTime = DateTime.Parse(s);
+                LastChoujiangTime = DateTime.Parse(s, CultureInfo.InvariantCulture);
 
             }
             catch (Exception)
@@ -196,12 +197,11 @@ public class GlobalValue : MonoBehaviour {
     }
 
     /// <summary>
-    /// Saved with culture-dependent ToString, and read back with DateTime.Parse in the current
-    /// culture.
+    /// Saved and read back in the invariant culture, so a change of the device's culture keeps it.
     /// </summary>
     public static void RefreshLastChoujiangTime()//2018/6/1 16:09:30
     {
-        PlayerPrefs.SetString("LastChoujiangTime", LastChoujiangTime.ToString());
+        PlayerPrefs.SetString("LastChoujiangTime", LastChoujiangTime.ToString(CultureInfo.InvariantCulture));
 
     }
 
@@ -222,7 +222,7 @@ public class GlobalValue : MonoBehaviour {
         {
             try
             {
-                LastAutoOpenChoujiangTime = DateTime.Parse(s);
+                LastAutoOpenChoujiangTime = DateTime.Parse(s, CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
@@ -235,7 +235,7 @@ public class GlobalValue : MonoBehaviour {
 
     public static void RefreshLastAutoOpenChoujiangTime()//2018/6/1 16:09:30
     {
-        PlayerPrefs.SetString("LastAutoOpenChoujiangTime", LastAutoOpenChoujiangTime.ToString());
+        PlayerPrefs.SetString("LastAutoOpenChoujiangTime", LastAutoOpenChoujiangTime.ToString(CultureInfo.InvariantCulture));
 
     }
 }

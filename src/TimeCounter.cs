@@ -84,7 +84,7 @@ public class TimeCounter : MonoBehaviour
                     GameOver.instance.PayTime.SetActive(true);
                     GameOver.instance.BackTime.SetActive(true);
                     Debug.Log(Mathf.Ceil(timeNum));
-                    GameOver.instance.Time_Img.fillAmount = Mathf.Ceil(timeNum) * 0.2f;
+                    GameOver.instance.Time_Img.fillAmount = Mathf.Ceil(timeNum) / 15f;
                     GameOver.instance.Time_txt.text = Mathf.Ceil(timeNum).ToString(); 
                 }
                 else

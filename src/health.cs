@@ -41,13 +41,13 @@ public class health : MonoBehaviour
 	public void TakeDamage (float amount)
 	{
 		currentHealth -= amount;
-		// Health is clamped to 0 once it drops to or below 0.
-		if (Enemy != null && currentHealth <= 0) 
+		// While enemies remain, health is clamped to 0 once it drops to or below 0.
+		if (Enemy.Length != 0 && currentHealth <= 0) 
 		{
 			currentHealth = 0;
 			Debug.Log("Level Failed!");
 		}
-		if(Enemy == null && currentHealth != 0)
+		if(Enemy.Length == 0 && currentHealth != 0)
 		{
 			print ("You Won!");
 		}

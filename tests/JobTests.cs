@@ -388,6 +388,10 @@ public class JobTests
 		Do ("damage 80");
 		Assert.Equal (0f, Fill ("HealthBar"));
 		Assert.Equal (1, Logged ("Level Failed!"));
+		Play ("Mission1");
+		KillAll ();
+		Do ("damage 30");
+		Assert.Equal (1, Logged ("You Won!"));
 	}
 
 	[Fact]

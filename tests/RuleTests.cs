@@ -1,6 +1,7 @@
 // Tests of the rules that need no scene of the host's: the saved values (job 18) and the damage
 // of a hit (job 12).
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -45,9 +46,9 @@ public class RuleTests
 	{
 		GlobalValue.ReadLastChoujiangTime ();
 		Assert.InRange (DateTime.Now.AddDays (-1) - GlobalValue.LastChoujiangTime, TimeSpan.Zero, TimeSpan.FromMinutes (1));
-		Assert.Equal (GlobalValue.LastChoujiangTime.ToString (), PlayerPrefs.GetString ("LastChoujiangTime"));
+		Assert.Equal (GlobalValue.LastChoujiangTime.ToString (CultureInfo.InvariantCulture), PlayerPrefs.GetString ("LastChoujiangTime"));
 		DateTime stored = new DateTime (2020, 5, 6, 7, 8, 9);
-		PlayerPrefs.SetString ("LastAutoOpenChoujiangTime", stored.ToString ());
+		PlayerPrefs.SetString ("LastAutoOpenChoujiangTime", stored.ToString (CultureInfo.InvariantCulture));
 		GlobalValue.ReadLastAutoOpenChoujiangTime ();
 		Assert.Equal (stored, GlobalValue.LastAutoOpenChoujiangTime);
 		PlayerPrefs.SetString ("LastAutoOpenChoujiangTime", "not a time");
