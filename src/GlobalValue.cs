@@ -199,7 +199,7 @@ public class GlobalValue : MonoBehaviour {
     /// <summary>
     /// Saved and read back in the invariant culture, so a change of the device's culture keeps it.
     /// </summary>
-    public static void RefreshLastChoujiangTime()//2018/6/1 16:09:30
+    public static void RefreshLastChoujiangTime()//06/01/2018 16:09:30
     {
         PlayerPrefs.SetString("LastChoujiangTime", LastChoujiangTime.ToString(CultureInfo.InvariantCulture));
 
@@ -233,7 +233,7 @@ public class GlobalValue : MonoBehaviour {
 
     }
 
-    public static void RefreshLastAutoOpenChoujiangTime()//2018/6/1 16:09:30
+    public static void RefreshLastAutoOpenChoujiangTime()//06/01/2018 16:09:30
     {
         PlayerPrefs.SetString("LastAutoOpenChoujiangTime", LastAutoOpenChoujiangTime.ToString(CultureInfo.InvariantCulture));
 
