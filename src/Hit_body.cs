@@ -20,9 +20,9 @@ public class Hit_Body : AS_BulletHiter {
 		     SceneManager.GetActiveScene().name == "Mission6")) {
 			// Integer Random.Range excludes its maximum, so the push is 50 to 149 and the last
 			// argument is 0 or 1.
-			RootObject.GetComponent<Status>().ApplyDamage(20, bullet.transform.forward * (float)Random.Range(50, 150), Random.Range(0,2));
+			RootObject.GetComponent<Status>().ApplyDamage(20, bullet.transform.forward * Random.Range(50, 150), Random.Range(0,2));
 		} else {
-			RootObject.GetComponent<Status>().ApplyDamage(100, bullet.transform.forward * (float)Random.Range(50, 150), Random.Range(0,2));
+			RootObject.GetComponent<Status>().ApplyDamage(100, bullet.transform.forward * Random.Range(50, 150), Random.Range(0,2));
 		}
 		// Sound plays for every hit, whichever damage branch ran.
 		AddAudio(hit.point);

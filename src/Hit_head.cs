@@ -12,11 +12,11 @@ public class Hit_Head : AS_BulletHiter {
 		     SceneManager.GetActiveScene().name == "Mission5" ||
 		     SceneManager.GetActiveScene().name == "Mission6")) {
 			// Push is 0 to 19, far lighter than a body hit's 50 to 149.
-			RootObject.GetComponent<Status>().ApplyDamage(25, bullet.transform.forward * (float)Random.Range(0, 20), 2);
+			RootObject.GetComponent<Status>().ApplyDamage(25, bullet.transform.forward * Random.Range(0, 20), 2);
 		} else {
 
 			// 10000 far exceeds the body's 100, so this kills outright.
-			RootObject.GetComponent<Status>().ApplyDamage(10000, bullet.transform.forward * (float)Random.Range(0, 20), 2);
+			RootObject.GetComponent<Status>().ApplyDamage(10000, bullet.transform.forward * Random.Range(0, 20), 2);
 		}
 		AddAudio(hit.point);
 		base.OnHit(hit, bullet);

@@ -43,7 +43,7 @@ public class TimeCounter : MonoBehaviour
             timeNum = 15;
         }
         elapsed = 0.0f;
-        RemainingTime = gameTime - elapsed; ;
+        RemainingTime = gameTime - elapsed;
         // Update runs before the first LateUpdate, so Enemy must be filled here or the first
         // Update would read null.
         Enemy = GameObject.FindGameObjectsWithTag("Enemy");
@@ -119,8 +119,6 @@ public class TimeCounter : MonoBehaviour
         // 125.7 seconds gives min 2 and sec 5, shown as "2:" and "05".
         int min = Mathf.FloorToInt(RemainingTime / 60);
         int sec = Mathf.FloorToInt(RemainingTime - (min * 60));
-        int mills = Mathf.FloorToInt(RemainingTime * 100);
-        mills -= (sec * 100);
         // The argument is a string, so the "00" format is ignored and minutes are never padded.
         mins.text = string.Format("{00:00}", min + ":");
         secs.text = string.Format("{00:00}", sec);

@@ -27,8 +27,7 @@ public class health : MonoBehaviour
 	{
 
 		// maxHealth must be non-zero, or the fill becomes non-finite.
-		float fillamount = currentHealth / maxHealth;
-		HealthBar.fillAmount = fillamount;
+		HealthBar.fillAmount = currentHealth / maxHealth;
 
 	}
 
