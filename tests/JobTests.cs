@@ -1,5 +1,5 @@
-// Tests of the jobs in ../../shared/JOBS.md, each run on the example host's scenes through its
-// typed commands, as the program joins the scripts.
+// Tests of the game's jobs, each run on the example host's scenes through its typed commands, as
+// the program joins the scripts.
 using System;
 using System.IO;
 using System.Linq;

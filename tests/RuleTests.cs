@@ -1,5 +1,4 @@
-// Tests of the rules that need no scene of the host's: the saved values (job 18) and the damage
-// of a hit (job 12).
+// Tests of the rules that need no scene of the host's: the saved values and the damage of a hit.
 using System;
 using System.Globalization;
 using UnityEngine;
